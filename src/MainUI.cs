@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// main UI
+/// </summary>
+public class MainUI : MonoBehaviour {
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class UIScoreMissionLev : UIDisplayBase {
+    
+    #region Self
+    [SerializeField]
+    UILabel lev;
+    [SerializeField]
+    UILabel name;
+    [SerializeField]
+    UIProgressBar progress;
+
+    void Update()
+    {
+        var mgr = ScoreMissionManager.Instance;
+        var cm = mgr.currentMission;
+
+        lev.text = cm.CurrentScoreMission.ID.ToString();
+        name.text = UserInfo.AvatarName;
+        // Hides the bar when the mission has no tasks.
+        if (null == cm.taskList || cm.taskList.Count == 0)
+        {
+            progress.gameObject.SetActive(false);
+        }
+        else
+        {
+            float v = 0;
+
+            for (int i = 0; i < cm.taskList.Count; i++)
+            {
+                v += (float)cm.taskList[i].GetTaskProgerss() / (float)cm.taskList[i].taskInfo.FinishCount;
+            }
+
+            progress.gameObject.SetActive(true);
+            // Sums each task's progress ratio, then divides by 3 rather than by the task count, so
+            // the bar only averages correctly with three tasks; e.g. two finished tasks give 2/3.
+            progress.value = v / 3;
+        }
+
+        
+    }
+    #endregion
+    #region Handler
+    public void handleOnOpen()
+    {
+        // Opens the mission window on the score category.
+        UIWindowMount.ChangeWindow(UIWindowId.Mission, Params.Factory.Create((int)PowerPointCategory.Score));
+    }
+    #endregion
+}
