@@ -102,9 +102,9 @@ public class PetManager
         if (!dicPets.ContainsKey(iPetIndex))
         {
             dicPets.Add(iPetIndex, 1);
-            SavePetStatus();
         }
         _curPetIndex = iPetIndex;
+        SavePetStatus();
         // Goes through the eventDict property, so the event dictionary exists from here on.
         eventDict.Execute(EventCode.ChangePet);
     }

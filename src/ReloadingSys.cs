@@ -43,7 +43,19 @@ public class ReloadingSys
     /// 切换换装角色
     /// </summary>
     public void switchReloading( int iRoleIndex, int iReloadingIndex)
-    {	eventDict.Execute(EventCode.ChangeReloading, Params.Factory.Create(1));
+    {
+        // 存档中当前装备跟在装备列表前，切换到的装备也记入列表
+        if (!dicReloading.ContainsKey(iRoleIndex))
+        {
+            dicReloading[iRoleIndex] = new List<int>();
+        }
+        if (!dicReloading[iRoleIndex].Contains(iReloadingIndex))
+        {
+            dicReloading[iRoleIndex].Add(iReloadingIndex);
+        }
+        roleCursReloading[iRoleIndex] = iReloadingIndex;
+        SaveReStatus();
+        eventDict.Execute(EventCode.ChangeReloading, Params.Factory.Create(1));
     }
 
     /// <summary>
