@@ -32,9 +32,9 @@ public class UIScoreMissionLev : UIDisplayBase {
             }
 
             progress.gameObject.SetActive(true);
-            // Sums each task's progress ratio, then divides by 3 rather than by the task count, so
-            // the bar only averages correctly with three tasks; e.g. two finished tasks give 2/3.
-            progress.value = v / 3;
+            // Sums each task's progress ratio and divides by the task count, so the bar shows the
+            // average; e.g. two finished tasks give 1.
+            progress.value = v / cm.taskList.Count;
         }
 
         
