@@ -1,7 +1,6 @@
 // Stand-in for NGUI, the UI library that the game's panels use: outside code that can't be had here.
 // Widgets keep what the game sets on them; nothing is drawn.
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour { }
@@ -48,7 +47,7 @@ public class EventDelegate
         this.methodName = methodName;
     }
 
-    public void Execute() => target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, null);
+    public void Execute() => target.GetType().GetMethod(methodName).Invoke(target, null);
 }
 
 // While enabled it runs for its duration, then disables itself and calls its onFinished list.
