@@ -5,11 +5,11 @@ public static class IAPStyle
 {
     public static bool IsQuickPay()
     {
-        AndroidJavaClass _AJC = new AndroidJavaClass("com.daqu.sdk.control.SDKControl");
+        using AndroidJavaClass _AJC = new AndroidJavaClass("com.daqu.sdk.control.SDKControl");
         if (_AJC != null)
         {
             Debug.Log("cl != null");
-            AndroidJavaObject _AJO = _AJC.CallStatic<AndroidJavaObject>("getConfigEntity", new object[0]);
+            using AndroidJavaObject _AJO = _AJC.CallStatic<AndroidJavaObject>("getConfigEntity", new object[0]);
             Debug.Log("ConfigEntity");
             if (_AJO != null)
             {
@@ -77,11 +77,11 @@ public static class IAPStyle
         {
             return "default";
         }
-        AndroidJavaClass _AJC = new AndroidJavaClass("com.daqu.sdk.control.SDKControl");
+        using AndroidJavaClass _AJC = new AndroidJavaClass("com.daqu.sdk.control.SDKControl");
         if (_AJC != null)
         {
             Debug.Log("cl != null");
-            AndroidJavaObject _AJO = _AJC.CallStatic<AndroidJavaObject>("getPopupEntity", new object[] { 9 });
+            using AndroidJavaObject _AJO = _AJC.CallStatic<AndroidJavaObject>("getPopupEntity", new object[] { 9 });
             Debug.Log("PopupEntity");
             if (_AJO != null)
             {
@@ -121,11 +121,11 @@ public static class IAPStyle
 
     public static bool getEncrypt()
     {
-        AndroidJavaClass _AJC = new AndroidJavaClass("com.daqu.sdk.control.SDKControl");
+        using AndroidJavaClass _AJC = new AndroidJavaClass("com.daqu.sdk.control.SDKControl");
         if (_AJC != null)
         {
             Debug.Log("cl != null");
-            AndroidJavaObject _AJO = _AJC.CallStatic<AndroidJavaObject>("getPopupEntity", new object[] { 8 });
+            using AndroidJavaObject _AJO = _AJC.CallStatic<AndroidJavaObject>("getPopupEntity", new object[] { 8 });
             Debug.Log("PopupEntity");
             if (_AJO != null)
             {
