@@ -40,7 +40,7 @@ public interface IScoreTaskRecord
 {
     ScoreTask taskInfo { get; }
     bool IsFinished();
-    int GetTaskProgerss();
+    int GetTaskProgress();
 }
 
 /// <summary>
@@ -63,7 +63,7 @@ public class ScoreTaskRecord : IScoreTaskRecord
         return progress >= taskInfo.FinishCount;
     }
 
-    public int GetTaskProgerss()
+    public int GetTaskProgress()
     {
         return progress;
     }

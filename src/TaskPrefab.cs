@@ -39,7 +39,7 @@ public class TaskPrefab : MonoBehaviour {
         // Resizes the marker to its new sprite, since the two state sprites may differ in size.
         finishIcon.MakePixelPerfect();
 
-        int prog = mTask.GetTaskProgerss();
+        int prog = mTask.GetTaskProgress();
         // The float multiply avoids integer division; with FinishCount 5 and progress 2 the bar
         // shows 0.4 rather than 0.
         progressBar.value = prog * 1.0f / task.FinishCount;

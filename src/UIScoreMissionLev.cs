@@ -28,7 +28,7 @@ public class UIScoreMissionLev : UIDisplayBase {
 
             for (int i = 0; i < cm.taskList.Count; i++)
             {
-                v += (float)cm.taskList[i].GetTaskProgerss() / (float)cm.taskList[i].taskInfo.FinishCount;
+                v += (float)cm.taskList[i].GetTaskProgress() / (float)cm.taskList[i].taskInfo.FinishCount;
             }
 
             progress.gameObject.SetActive(true);
