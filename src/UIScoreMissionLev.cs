@@ -12,8 +12,7 @@ public class UIScoreMissionLev : UIDisplayBase {
 
     void Update()
     {
-        var mgr = ScoreMissionManager.Instance;
-        var cm = mgr.currentMission;
+        var cm = ScoreMissionManager.Instance.currentMission;
 
         lev.text = cm.CurrentScoreMission.ID.ToString();
         name.text = UserInfo.AvatarName;
@@ -28,7 +27,7 @@ public class UIScoreMissionLev : UIDisplayBase {
 
             for (int i = 0; i < cm.taskList.Count; i++)
             {
-                v += (float)cm.taskList[i].GetTaskProgress() / (float)cm.taskList[i].taskInfo.FinishCount;
+                v += (float)cm.taskList[i].GetTaskProgress() / cm.taskList[i].taskInfo.FinishCount;
             }
 
             progress.gameObject.SetActive(true);
