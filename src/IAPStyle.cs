@@ -233,8 +233,8 @@ public static class IAPStyle
 
     public static string getBundleIdentifier()
     {
-        string _bundleVersion = AndroidTools.ClientCallJava<string>("getPackname");
-        Debug.Log("bundle:" + _bundleVersion);
-        return _bundleVersion;
+        string _bundleIdentifier = AndroidTools.ClientCallJava<string>("getPackname");
+        Debug.Log("bundle:" + _bundleIdentifier);
+        return _bundleIdentifier;
     }
 }
