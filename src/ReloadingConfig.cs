@@ -46,7 +46,7 @@ public class ReloadingInfo : IComparable
 public class ReloadingConfig : AbstractConfig
 {
 
-    Dictionary<int, List<ReloadingInfo>> __dict;
+    Dictionary<int, List<ReloadingInfo>> dictReInfo;
 
     #region 数据
     [SerializeField]
@@ -76,7 +76,7 @@ public class ReloadingConfig : AbstractConfig
     /// </summary>
     protected override void initDict()
     {
-        __dict = new Dictionary<int, List<ReloadingInfo>>();
+        dictReInfo = new Dictionary<int, List<ReloadingInfo>>();
         if (listReInfo == null)
         {
             return; 
@@ -84,15 +84,15 @@ public class ReloadingConfig : AbstractConfig
 
         foreach (ReloadingInfo info in listReInfo)
         {
-            if (!__dict.ContainsKey(info.role))
+            if (!dictReInfo.ContainsKey(info.role))
             {
-                __dict[info.role] = new List<ReloadingInfo>();
+                dictReInfo[info.role] = new List<ReloadingInfo>();
             }
 
-            __dict[info.role].Add(info);
+            dictReInfo[info.role].Add(info);
         }
 
-        foreach (List<ReloadingInfo> nList in __dict.Values)
+        foreach (List<ReloadingInfo> nList in dictReInfo.Values)
         {
             nList.Sort();
         }
@@ -105,11 +105,11 @@ public class ReloadingConfig : AbstractConfig
     public ReloadingInfo GetReInfo(int iRoleIndex, int index = 0)
     {
         ReloadingInfo re = null;
-        if (__dict.ContainsKey(iRoleIndex))
+        if (dictReInfo.ContainsKey(iRoleIndex))
         {
-            if (__dict[iRoleIndex].Count > index)
+            if (dictReInfo[iRoleIndex].Count > index)
             {
-                re = __dict[iRoleIndex][index];
+                re = dictReInfo[iRoleIndex][index];
             }
         }
         return re;
