@@ -5,12 +5,12 @@ public class CollectReplace : MonoBehaviour
 	public void OnRefreshAsset(VersionCollect vc)
 	{
 		Debug.Log("OnRefreshAsset");
-		MeshFilter mf = base.GetComponent<MeshFilter>();
+		MeshFilter mf = GetComponent<MeshFilter>();
 		if (mf && vc.PropMesh)
 		{
 			mf.mesh = vc.PropMesh;
 		}
-		MeshRenderer mr = base.GetComponent<MeshRenderer>();
+		MeshRenderer mr = GetComponent<MeshRenderer>();
 		if (mr && vc.PropTexture)
 		{
 			// Writes through sharedMaterial, so every renderer sharing this material shows the new
@@ -19,6 +19,6 @@ public class CollectReplace : MonoBehaviour
 		}
 		// Position is set even when mesh or texture were absent, placing the object in world space
 		// at offsetPos.
-		base.gameObject.transform.position = vc.offsetPos;
+		gameObject.transform.position = vc.offsetPos;
 	}
 }
